@@ -65,9 +65,10 @@ public class Player_Controller : MonoBehaviour
     {
         if (Input.GetKeyUp(KeyCode.Space) && isGrounded == true)
         {
-            // Space acts on release, and the push includes a forward z term alongside jumpHeight,
-            // both scaled by frame time.
-            player.velocity += new Vector3(0, jumpHeight, 10) * Time.deltaTime;
+            // Space acts on release, and the one-time push includes a forward z term alongside
+            // jumpHeight; it leaves the floor until a Floor contact sets isGrounded again.
+            player.velocity += new Vector3(0, jumpHeight, 10);
+            isGrounded = false;
             anim.SetInteger("JumpState", 1);
         }
         else

@@ -1,4 +1,3 @@
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -80,7 +79,7 @@ public class ScriptsTests
         Keys();
         Input.letGo.Add(KeyCode.Space);
         player.SendMessage("Update");
-        Assert.Equal(new Vector3(0, 1, 5), controller.player.velocity);
+        Assert.Equal(new Vector3(0, 2, 10), controller.player.velocity);
         Assert.Equal(1, State("JumpState"));
 
         Keys();
@@ -91,19 +90,21 @@ public class ScriptsTests
     [Fact]
     public void OnlyAFloorContactLetsThePlayerRunAndJump()
     {
-        // Stands for being off the floor: nothing in the code clears isGrounded.
-        typeof(Player_Controller).GetField("isGrounded", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(controller, false);
+        // The jump leaves the floor: in the air neither the arrows nor a second jump act.
+        Keys();
+        Input.letGo.Add(KeyCode.Space);
+        player.SendMessage("Update");
         Keys(KeyCode.RightArrow);
         Input.letGo.Add(KeyCode.Space);
         player.SendMessage("OnCollisionStay", new Collision(new GameObject { tag = "floor" }));
         player.SendMessage("Update");
-        Assert.Equal(new Vector3(0, 0, 0), controller.player.velocity);
+        Assert.Equal(new Vector3(0, 1, 10), controller.player.velocity);
         Assert.Equal(0, State("RunState"));
         Assert.Equal(0, State("JumpState"));
 
         player.SendMessage("OnCollisionStay", new Collision(new GameObject { tag = "Floor" }));
         player.SendMessage("Update");
-        Assert.Equal(new Vector3(2, 0.5f, 5), controller.player.velocity);
+        Assert.Equal(new Vector3(2, 2, 20), controller.player.velocity);
         Assert.Equal(1, State("RunState"));
         Assert.Equal(1, State("JumpState"));
     }
